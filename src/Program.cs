@@ -16,24 +16,26 @@ namespace InstallRootCertificate
         {
             try
             {
-                Process Shell = new Process();
-                ProcessStartInfo info = new ProcessStartInfo();
-                info.Arguments = Arguments;
-                info.FileName = path;
-                info.WindowStyle = windowStyle;
-                info.FileName = path;
+                using (Process Shell = new Process())
+                {
+                    ProcessStartInfo info = new ProcessStartInfo();
+                    info.Arguments = Arguments;
+                    info.FileName = path;
+                    info.WindowStyle = windowStyle;
+                    info.FileName = path;
 
-                Shell.StartInfo = info;
-                Shell.EnableRaisingEvents = true;
-                // Output is redirected but never read, so a child writing a lot of output can
-                // block while WaitForExit waits on it.
-                Shell.StartInfo.RedirectStandardOutput = true;
-                Shell.StartInfo.UseShellExecute = false;
-                Shell.Start();
-                if (waitForExit)
-                    Shell.WaitForExit();
+                    Shell.StartInfo = info;
+                    Shell.EnableRaisingEvents = true;
+                    // Output is redirected but never read, so a child writing a lot of output can
+                    // block while WaitForExit waits on it.
+                    Shell.StartInfo.RedirectStandardOutput = true;
+                    Shell.StartInfo.UseShellExecute = false;
+                    Shell.Start();
+                    if (waitForExit)
+                        Shell.WaitForExit();
 
-                return true;
+                    return true;
+                }
             }
             catch
             {
