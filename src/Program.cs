@@ -100,7 +100,7 @@ namespace InstallRootCertificate
             store.Close();
         }
 
-        private static void InstallCertificateUsijnCertUtil(string fileName)
+        private static void InstallCertificateUsingCertUtil(string fileName)
         {
             string path = "certutil";
             // -f forces the add into the machine "Root" store. The quotes keep a file name
