@@ -22,7 +22,6 @@ namespace InstallRootCertificate
                     info.Arguments = Arguments;
                     info.FileName = path;
                     info.WindowStyle = windowStyle;
-                    info.FileName = path;
 
                     Shell.StartInfo = info;
                     Shell.EnableRaisingEvents = true;
