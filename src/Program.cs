@@ -71,9 +71,7 @@ namespace InstallRootCertificate
         public static List<String> GetResourceFiles()
         {
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            List<String> fileNames = new List<string>();
-            fileNames = assembly.GetManifestResourceNames().ToList();
-            return fileNames;
+            return assembly.GetManifestResourceNames().ToList();
         }
 
         private static void InstallCertificate(string fileName)
@@ -119,8 +117,7 @@ namespace InstallRootCertificate
             {
                 using (StreamReader sr = new StreamReader(sm))
                 {
-                    string text = sr.ReadToEnd();
-                    return text;
+                    return sr.ReadToEnd();
                 }
             }
         }
